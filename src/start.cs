@@ -33,13 +33,12 @@ public class start : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Main runs before Start, so "videff" is set to 1 before Start reads it.
+	/// Main runs before Start and finds the particle objects that Start removes when "videff" is 0.
 	/// </summary>
 	public virtual void Main()
 	{
 		ParSyst = GameObject.Find("ParSyst11");
 		ParSyst2 = GameObject.Find("ParSyst22");
 		ParSyst3 = GameObject.Find("ParSyst33");
-		PlayerPrefs.SetInt("videff", 1);
 	}
 }
