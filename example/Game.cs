@@ -75,10 +75,13 @@ namespace Host
 		}
 
 		/// <summary>A line of touch positions "x y" (or "x y x y"), empty for none, optionally
-		/// ending in "*N" to hold it N frames; "show" prints the scene; "#" starts a comment.</summary>
+		/// ending in "*N" to hold it N frames; "show" prints the scene; a line starting with "#" is a
+		/// comment.</summary>
 		public static void Play(string line)
 		{
-			line = line.Split('#')[0].Trim();
+			line = line.Trim();
+			if (line.StartsWith("#"))
+				return;
 			if (line == "show")
 			{
 				Show();
@@ -92,25 +95,36 @@ namespace Host
 				Frame(touches);
 		}
 
-		/// <summary>Prints the scene's name, the saved prefs, each element with alpha above 0, the
-		/// flag markers (objects with no component), each body, playing sound and the camera.</summary>
+		/// <summary>Prints the scene's name, the saved prefs and texture limit, each screen element
+		/// with alpha above 0, then every other object: where it is, how it is turned, and its body,
+		/// trigger, colour and sound; an object with nothing but its place is a "flag".</summary>
 		public static void Show()
 		{
 			Out.WriteLine("show " + BuildOrder[Application.loadedLevel] + " prefs"
-				+ string.Concat(new[] { "level", "sounds", "lowtex", "videff", "opti" }.Select(k => " " + k + "=" + PlayerPrefs.GetInt(k))));
+				+ string.Concat(new[] { "level", "sounds", "lowtex", "videff", "opti" }.Select(k => " " + k + "=" + PlayerPrefs.GetInt(k)))
+				+ " masterTextureLimit=" + QualitySettings.masterTextureLimit);
 			foreach (var t in Object.FindObjectsOfType<GUITexture>().Where(t => t.color.a > 0))
 				Out.WriteLine("  gui " + t.name + " rect " + F(t.screenRect.x, t.screenRect.y, t.screenRect.width, t.screenRect.height)
 					+ " color " + F(t.color.r, t.color.g, t.color.b, t.color.a));
-			foreach (var g in Scenes.Flags.Where(Object.scene.Contains))
-				Out.WriteLine("  flag " + g.name + " " + F(g.transform.position.x, g.transform.position.y, g.transform.position.z));
-			foreach (var body in Object.FindObjectsOfType<Rigidbody>())
-				Out.WriteLine("  body " + body.name + " at " + F(body.transform.position.x, body.transform.position.y, body.transform.position.z)
-					+ (body.isKinematic ? " kinematic" : "") + (body.useGravity ? "" : " no-gravity") + (body.collider.isTrigger ? " trigger" : ""));
-			foreach (var audio in Object.FindObjectsOfType<AudioSource>().Where(a => a.isPlaying))
-				Out.WriteLine("  sound " + audio.name + " playing");
-			var camera = Camera.main;
-			if (camera != null)
-				Out.WriteLine("  camera at " + F(camera.transform.position.x, camera.transform.position.y, camera.transform.position.z));
+			foreach (var g in Object.scene.Where(g => g.GetComponent<GUITexture>() == null && g.GetComponent<GUIText>() == null))
+			{
+				Vector3 at = g.transform.position, turned = g.transform.eulerAngles;
+				var line = "  " + (g.GetComponents<Component>().Length == 1 ? "flag " : "") + g.name + " at " + F(at.x, at.y, at.z);
+				if (turned.x != 0 || turned.y != 0 || turned.z != 0)
+					line += " turned " + F(turned.x, turned.y, turned.z);
+				var body = g.GetComponent<Rigidbody>();
+				if (body != null)
+					line += " body" + (body.isKinematic ? " kinematic" : "") + (body.useGravity ? "" : " no-gravity");
+				if (g.GetComponent<Collider>() != null && g.GetComponent<Collider>().isTrigger)
+					line += " trigger" + (g.GetComponent<Trigger>() != null ? " with Trigger" : "");
+				var renderer = g.GetComponent<Renderer>();
+				if (renderer != null)
+					line += " color " + F(renderer.material.color.r, renderer.material.color.g, renderer.material.color.b, renderer.material.color.a)
+						+ " " + renderer.material.shader.name;
+				if (g.GetComponent<AudioSource>() != null && g.GetComponent<AudioSource>().isPlaying)
+					line += " sound playing";
+				Out.WriteLine(line);
+			}
 		}
 
 		private static string F(params float[] values)

@@ -1,7 +1,5 @@
 // The host's scenes, built in code as the Unity scenes would hold them: the named objects that the
 // scripts find, their scripts in scene order, elements, sounds, colliders, layers and bodies.
-using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -9,9 +7,6 @@ namespace Host
 {
 	public static class Scenes
 	{
-		/// <summary>The scene's flag markers: objects whose position only carries state.</summary>
-		public static readonly List<GameObject> Flags = new List<GameObject>();
-
 		/// <summary>Fills each unset public object field of the script with the scene's object of
 		/// the field's name, as a scene file links them.</summary>
 		public static void Bind(MonoBehaviour script)
@@ -33,11 +28,6 @@ namespace Host
 			var made = new GameObject(name);
 			made.transform.position = new Vector3(x, y, z);
 			return made;
-		}
-
-		private static void Flag(string name, float x, float y)
-		{
-			Flags.Add(Make(name, x, y));
 		}
 
 		/// <summary>A screen element at viewport (x, y) with the given pixel inset and alpha.</summary>
@@ -69,9 +59,8 @@ namespace Host
 		/// back to the right of them.</summary>
 		public static void Menu()
 		{
-			Flags.Clear();
 			Script<menu>("Menu");
-			Flag("options_pos", -1, 0);
+			Make("options_pos", -1, 0);
 			Element("maine", 0, 0, 1);
 			Element("maine2", 0, 0, 0.5f);
 			Element("logo_m", 0.3f, 0.75f, 1);
@@ -91,7 +80,6 @@ namespace Host
 		/// the bottom left.</summary>
 		public static void Levels()
 		{
-			Flags.Clear();
 			Script<levels>("Levels");
 			Element("sewer", 0, 0, 0);
 			Element("egypt", 0, 0, 0);
@@ -109,22 +97,21 @@ namespace Host
 		/// objects hang above, the box that fits the gap and the cube that the lamp sits on.</summary>
 		public static void Level()
 		{
-			Flags.Clear();
 			Make("GUI", 0, 0).AddComponent<GUI>();
 			Script<moveobjects>("Controls");
 			Script<start>("Music");
-			Flag("Start_bool", 0, 0);
-			Flag("winner", 0, 0);
-			Flag("Gravi", 0, 0);
-			Flag("tap", 0, 0);
-			Flag("tap2", 0, 0);
-			Flag("_Triger", 0, 0);
-			Flag("starte", 0, 1.3f);
-			Flag("exit", 14, 1.3f);
-			Flag("up", 0, 10);
-			Flag("down", 0, -2);
+			Make("Start_bool", 0, 0);
+			Make("winner", 0, 0);
+			Make("Gravi", 0, 0);
+			Make("tap", 0, 0);
+			Make("tap2", 0, 0);
+			Make("_Triger", 0, 0);
+			Make("starte", 0, 1.3f);
+			Make("exit", 14, 1.3f);
+			Make("up", 0, 10);
+			Make("down", 0, -2);
 			foreach (var particles in new[] { "ParSyst", "ParSyst2", "ParSyst3", "ParSyst11", "ParSyst22", "ParSyst33" })
-				Flag(particles, 0, 900);
+				Make(particles, 0, 900);
 			var hero = Box("HERO", 2, 1.6f, 1.3f, 0, 0.6f, 0.6f, 0.6f);
 			hero.AddComponent<Rigidbody>().isKinematic = true;
 			hero.AddComponent<AudioSource>();

@@ -124,6 +124,11 @@ namespace UnityEngine
 			return components.Find(type.IsInstanceOfType);
 		}
 
+		public T[] GetComponents<T>() where T : Component
+		{
+			return components.OfType<T>().ToArray();
+		}
+
 		/// <summary>Calls the method of that name on every script of this object that has one,
 		/// with value as its argument where it takes one.</summary>
 		public void SendMessage(string methodName, object value = null)
