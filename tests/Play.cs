@@ -29,22 +29,34 @@ public abstract class Play
 		return GameObject.Find(name);
 	}
 
-	protected static float Y(string flag)
+	protected static Vector3 At(string name)
 	{
-		return Find(flag).transform.position.y;
+		return Find(name).transform.position;
 	}
 
-	protected static float Alpha(string element)
+	protected static Color Tint(string element)
 	{
-		return Find(element).GetComponent<GUITexture>().color.a;
+		return Find(element).GetComponent<GUITexture>().color;
 	}
 
-	/// <summary>Goes to level 1 (build index 2) with the given saved prefs.</summary>
-	protected static void Level(int index = 2, params (string, int)[] prefs)
+	protected static T Part<T>(string name) where T : Component
+	{
+		return Find(name).GetComponent<T>();
+	}
+
+	/// <summary>Loads a scene by build index after saving the given prefs over the menu's
+	/// defaults; level 1 is index 2.</summary>
+	protected static void Load(int index, params (string, int)[] prefs)
 	{
 		foreach (var (key, value) in prefs)
 			PlayerPrefs.SetInt(key, value);
 		Game.Load(index);
+	}
+
+	/// <summary>In a level: drags the box from where it hangs to over the gap and lets it fall in.</summary>
+	protected static void BridgeTheGap()
+	{
+		Do("391 454*3", "618 306*10", "*60");
 	}
 }
 
