@@ -70,10 +70,10 @@ namespace UnityEngine
 		public Material material = new Material();
 	}
 
-	/// <summary>A perspective camera looking along its forward axis.</summary>
+	/// <summary>A perspective camera looking along its forward axis, 60 degrees high.</summary>
 	public sealed class Camera : Component
 	{
-		public float fieldOfView = 60;
+		private const float fieldOfView = 60;
 
 		public static Camera main
 		{

@@ -19,8 +19,6 @@ namespace UnityEngine
 
 		public Vector3 velocity;
 
-		public float mass = 1;
-
 		internal Vector3 force;
 
 		public void AddForce(Vector3 force, ForceMode mode)
@@ -69,7 +67,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+		private static readonly Vector3 gravity = new Vector3(0, -9.81f, 0);
 
 		private static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
@@ -114,7 +112,8 @@ namespace UnityEngine
 					body.velocity = Vector3.zero;
 					continue;
 				}
-				body.velocity += body.force * (dt / body.mass);
+				// Every body here weighs 1.
+				body.velocity += body.force * dt;
 				if (body.useGravity)
 					body.velocity += gravity * dt;
 				body.force = Vector3.zero;
