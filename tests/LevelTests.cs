@@ -63,8 +63,7 @@ public class LevelTests : Play
 	public void BridgedGapWinsKeepsHigherProgressAndTakesOneFingerOnTheWinScreen()
 	{
 		Load(2, ("level", 5));
-		BridgeTheGap();
-		Do("80 60", "*200");
+		Do("391 454*3", "618 306*10", "*60", "80 60", "*200");
 		Assert.Equal(1, At("winner").y);
 		Assert.Null(Part<Rigidbody>("HERO"));
 		Assert.Null(Part<MoveHero>("HERO"));

@@ -52,12 +52,6 @@ public abstract class Play
 			PlayerPrefs.SetInt(key, value);
 		Game.Load(index);
 	}
-
-	/// <summary>In a level: drags the box from where it hangs to over the gap and lets it fall in.</summary>
-	protected static void BridgeTheGap()
-	{
-		Do("391 454*3", "618 306*10", "*60");
-	}
 }
 
 public class SessionTests : Play
