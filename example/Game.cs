@@ -104,8 +104,11 @@ namespace Host
 				+ string.Concat(new[] { "level", "sounds", "lowtex", "videff", "opti" }.Select(k => " " + k + "=" + PlayerPrefs.GetInt(k)))
 				+ " masterTextureLimit=" + QualitySettings.masterTextureLimit);
 			foreach (var t in Object.FindObjectsOfType<GUITexture>().Where(t => t.color.a > 0))
-				Out.WriteLine("  gui " + t.name + " rect " + F(t.screenRect.x, t.screenRect.y, t.screenRect.width, t.screenRect.height)
+			{
+				var rect = t.screenRect;
+				Out.WriteLine("  gui " + t.name + " rect " + F(rect.x, rect.y, rect.width, rect.height)
 					+ " color " + F(t.color.r, t.color.g, t.color.b, t.color.a));
+			}
 			foreach (var g in Object.scene.Where(g => g.GetComponent<GUITexture>() == null && g.GetComponent<GUIText>() == null))
 			{
 				Vector3 at = g.transform.position, turned = g.transform.eulerAngles;
@@ -115,13 +118,15 @@ namespace Host
 				var body = g.GetComponent<Rigidbody>();
 				if (body != null)
 					line += " body" + (body.isKinematic ? " kinematic" : "") + (body.useGravity ? "" : " no-gravity");
-				if (g.GetComponent<Collider>() != null && g.GetComponent<Collider>().isTrigger)
+				var collider = g.GetComponent<Collider>();
+				if (collider != null && collider.isTrigger)
 					line += " trigger" + (g.GetComponent<Trigger>() != null ? " with Trigger" : "");
 				var renderer = g.GetComponent<Renderer>();
 				if (renderer != null)
 					line += " color " + F(renderer.material.color.r, renderer.material.color.g, renderer.material.color.b, renderer.material.color.a)
 						+ " " + renderer.material.shader.name;
-				if (g.GetComponent<AudioSource>() != null && g.GetComponent<AudioSource>().isPlaying)
+				var audio = g.GetComponent<AudioSource>();
+				if (audio != null && audio.isPlaying)
 					line += " sound playing";
 				Out.WriteLine(line);
 			}
