@@ -123,8 +123,10 @@ namespace Host
 					line += " trigger" + (g.GetComponent<Trigger>() != null ? " with Trigger" : "");
 				var renderer = g.GetComponent<Renderer>();
 				if (renderer != null)
-					line += " color " + F(renderer.material.color.r, renderer.material.color.g, renderer.material.color.b, renderer.material.color.a)
-						+ " " + renderer.material.shader.name;
+				{
+					var color = renderer.material.color;
+					line += " color " + F(color.r, color.g, color.b, color.a) + " " + renderer.material.shader.name;
+				}
 				var audio = g.GetComponent<AudioSource>();
 				if (audio != null && audio.isPlaying)
 					line += " sound playing";
