@@ -28,11 +28,10 @@ public class GUI : MonoBehaviour
         // Square win image sized to screen height; the negative half-height offset centres it on
         // the texture's own position.
         win.guiTexture.pixelInset = new Rect(Screen.height / -2, Screen.height / -2, Screen.height, Screen.height);
-        var _alf = 0f;
         var _c = win.color;
         // Win image starts fully transparent; Update shows it only once the hero has reached the
         // exit.
-        _alf = _c.a = _alf;
+        _c.a = 0;
         win.color = _c;
     }
 
@@ -42,24 +41,20 @@ public class GUI : MonoBehaviour
         // Gravity.cs, 0 for on and 1 for off.
         if (grav_y == 0)
         {
-            var _alf = 0.25f;
             var _c = grav.color;
-            _alf = _c.a = _alf;
+            _c.a = 0.25f;
             grav.color = _c;
-            var _distantion = 0f;
             var _g_pos = Gravi.transform.position;
-            _distantion = _g_pos.y = _distantion;
+            _g_pos.y = 0;
             Gravi.transform.position = _g_pos;
         }
         else
         {
-            var _alf = 0.4f;
             var _c = grav.color;
-            _alf = _c.a = _alf;
+            _c.a = 0.4f;
             grav.color = _c;
-            var _distantion = 1f;
             var _g_pos = Gravi.transform.position;
-            _distantion = _g_pos.y = _distantion;
+            _g_pos.y = 1;
             Gravi.transform.position = _g_pos;
         }
 
@@ -72,25 +67,21 @@ public class GUI : MonoBehaviour
             if (Application.loadedLevel > PlayerPrefs.GetInt("level"))
                 PlayerPrefs.SetInt("level", Application.loadedLevel);
             black_pixel.guiTexture.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
-            var _alf = 0.35f;
             var _c = black_pixel.color;
-            _alf = _c.a = _alf;
+            _c.a = 0.35f;
             black_pixel.color = _c;
-            _alf = 0.5f;
             _c = win.color;
-            _alf = _c.a = _alf;
+            _c.a = 0.5f;
             win.color = _c;
             // Buttons scale with screen height; at 1080 px high each is 540 by 108 with a 54 px
             // margin, main menu bottom-left and next level bottom-right.
             main_menu.guiTexture.pixelInset = new Rect(Screen.height / 20, Screen.height / 20, Screen.height / 2, Screen.height / 10);
-            _alf = 1;
             _c = main_menu.color;
-            _alf = _c.a = _alf;
+            _c.a = 1;
             main_menu.color = _c;
             next_level.guiTexture.pixelInset = new Rect(Screen.width - (Screen.height / 2 + Screen.height / 20), Screen.height / 20, Screen.height / 2, Screen.height / 10);
-            _alf = 1;
             _c = next_level.color;
-            _alf = _c.a = _alf;
+            _c.a = 1;
             next_level.color = _c;
             // Win-screen buttons react only to exactly one touch, so a multi-finger press is
             // ignored.
@@ -104,32 +95,26 @@ public class GUI : MonoBehaviour
 
             // Hides the play controls behind the win screen; alpha 0 only hides them, since
             // HitTest is still tried elsewhere only outside this branch.
-            _alf = 0;
             _c = stop.color;
-            _alf = _c.a = _alf;
+            _c.a = 0;
             stop.color = _c;
-            _alf = 0;
             _c = start.color;
-            _alf = _c.a = _alf;
+            _c.a = 0;
             start.color = _c;
-            _alf = 0;
             _c = menu.color;
-            _alf = _c.a = _alf;
+            _c.a = 0;
             menu.color = _c;
-            _alf = 0;
             _c = grav.color;
-            _alf = _c.a = _alf;
+            _c.a = 0;
             grav.color = _c;
         }
         else
         {
-            var _alf = 0f;
             var _c = win.color;
-            _alf = _c.a = _alf;
+            _c.a = 0;
             win.color = _c;
-            _alf = 0;
             _c = next_level.color;
-            _alf = _c.a = _alf;
+            _c.a = 0;
             next_level.color = _c;
             // tap's y acts as a once-per-press latch: any button handled below sets it to 1, and
             // it is cleared only when no finger touches, so holding a finger fires a button once.
@@ -137,9 +122,8 @@ public class GUI : MonoBehaviour
             {
                 if (tap.transform.position.y == 0)
                 {
-                    var _distantion = 1f;
                     var _t2_pos = tap2.transform.position;
-                    _distantion = _t2_pos.y = _distantion;
+                    _t2_pos.y = 1;
                     tap2.transform.position = _t2_pos;
                     // st_b's y 0 means the hero is stopped, so start and gravity can be pressed; 1
                     // means it is rolling and only stop works.
@@ -148,19 +132,16 @@ public class GUI : MonoBehaviour
                         if (start.HitTest(Input.GetTouch(0).position))
                             if (trig.transform.position.y == 0)
                             {
-                                _alf = 0.4f;
                                 _c = start.color;
-                                _alf = _c.a = _alf;
+                                _c.a = 0.4f;
                                 start.color = _c;
                                 // Starting always turns gravity back on before the hero moves.
                                 grav_y = 0;
-                                _distantion = 1;
                                 var _pos = tap.transform.position;
-                                _distantion = _pos.y = _distantion;
+                                _pos.y = 1;
                                 tap.transform.position = _pos;
-                                _distantion = 1;
                                 var _st_b_pos = st_b.transform.position;
-                                _distantion = _st_b_pos.y = _distantion;
+                                _st_b_pos.y = 1;
                                 st_b.transform.position = _st_b_pos;
                             }
 
@@ -169,9 +150,8 @@ public class GUI : MonoBehaviour
                             {
                                 // Flips between 0 and 1.
                                 grav_y = 1 - grav_y;
-                                _distantion = 1;
                                 var _pos = tap.transform.position;
-                                _distantion = _pos.y = _distantion;
+                                _pos.y = 1;
                                 tap.transform.position = _pos;
                             }
                     }
@@ -179,17 +159,14 @@ public class GUI : MonoBehaviour
                     {
                         if (stop.HitTest(Input.GetTouch(0).position))
                         {
-                            _alf = 0.4f;
                             _c = stop.color;
-                            _alf = _c.a = _alf;
+                            _c.a = 0.4f;
                             stop.color = _c;
-                            _distantion = 1;
                             var _pos = tap.transform.position;
-                            _distantion = _pos.y = _distantion;
+                            _pos.y = 1;
                             tap.transform.position = _pos;
-                            _distantion = 0;
                             var _st_b_pos = st_b.transform.position;
-                            _distantion = _st_b_pos.y = _distantion;
+                            _st_b_pos.y = 0;
                             st_b.transform.position = _st_b_pos;
                         }
                     }
@@ -198,22 +175,19 @@ public class GUI : MonoBehaviour
                     if (menu.HitTest(Input.GetTouch(0).position))
                     {
                         pase = 1;
-                        _distantion = 0;
                         var _st_b_pos = st_b.transform.position;
-                        _distantion = _st_b_pos.y = _distantion;
+                        _st_b_pos.y = 0;
                         st_b.transform.position = _st_b_pos;
                     }
                 }
             }
             else
             {
-                var _distantion = 0f;
                 var _pos = tap.transform.position;
-                _distantion = _pos.y = _distantion;
+                _pos.y = 0;
                 tap.transform.position = _pos;
-                _distantion = 0;
                 var _t2_pos = tap2.transform.position;
-                _distantion = _t2_pos.y = _distantion;
+                _t2_pos.y = 0;
                 tap2.transform.position = _t2_pos;
                 // Idle alpha: 0.25 for an active button, 0.13 for a start blocked by the trigger
                 // zone, 0 for the hidden one.
@@ -221,33 +195,28 @@ public class GUI : MonoBehaviour
                 {
                     if (trig.transform.position.y == 0)
                     {
-                        _alf = 0.25f;
                         _c = start.color;
-                        _alf = _c.a = _alf;
+                        _c.a = 0.25f;
                         start.color = _c;
                     }
                     else
                     {
-                        _alf = 0.13f;
                         _c = start.color;
-                        _alf = _c.a = _alf;
+                        _c.a = 0.13f;
                         start.color = _c;
                     }
 
-                    _alf = 0;
                     _c = stop.color;
-                    _alf = _c.a = _alf;
+                    _c.a = 0;
                     stop.color = _c;
                 }
                 else
                 {
-                    _alf = 0.25f;
                     _c = stop.color;
-                    _alf = _c.a = _alf;
+                    _c.a = 0.25f;
                     stop.color = _c;
-                    _alf = 0;
                     _c = start.color;
-                    _alf = _c.a = _alf;
+                    _c.a = 0;
                     start.color = _c;
                 }
             }
@@ -255,40 +224,33 @@ public class GUI : MonoBehaviour
             // While paused, tap stays at 1 so the play buttons underneath ignore touches.
             if (pase == 1)
             {
-                var _distantion = 1f;
                 var _pos = tap.transform.position;
-                _distantion = _pos.y = _distantion;
+                _pos.y = 1;
                 tap.transform.position = _pos;
-                _distantion = 0;
                 var _t2_pos = tap2.transform.position;
-                _distantion = _t2_pos.y = _distantion;
+                _t2_pos.y = 0;
                 tap2.transform.position = _t2_pos;
                 black_pixel.guiTexture.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
-                _alf = 0.4f;
                 _c = black_pixel.color;
-                _alf = _c.a = _alf;
+                _c.a = 0.4f;
                 black_pixel.color = _c;
                 // Pause buttons are stacked down from the top and centred on width; e.g. at 1080
                 // px high resume is 432 wide starting 810 px up.
                 resume.guiTexture.pixelInset = new Rect(Screen.width / 2 - Screen.height / 5, Screen.height - Screen.height / 4, Screen.height / 2.5f, Screen.height / 10);
-                _alf = 1;
                 _c = resume.color;
-                _alf = _c.a = _alf;
+                _c.a = 1;
                 resume.color = _c;
                 main_menu.guiTexture.pixelInset = new Rect(Screen.width / 2 - Screen.height / 4, Screen.height - Screen.height / 2.5f, Screen.height / 2, Screen.height / 10);
-                _alf = 1;
                 _c = main_menu.color;
-                _alf = _c.a = _alf;
+                _c.a = 1;
                 main_menu.color = _c;
                 restart.guiTexture.pixelInset = new Rect(Screen.width / 2 - Screen.height / 5, Screen.height - Screen.height / 1.8f, Screen.height / 2.5f, Screen.height / 10);
-                _alf = 1;
                 _c = restart.color;
-                _alf = _c.a = _alf;
+                _c.a = 1;
                 restart.color = _c;
                 _exit.guiTexture.pixelInset = new Rect(Screen.width / 2 - Screen.height / 10, Screen.height - Screen.height / 1.4f, Screen.height / 5, Screen.height / 10);
-                _alf = 1;
                 _c = _exit.color;
-                _alf = _c.a = _alf;
+                _c.a = 1;
                 _exit.color = _c;
                 if (Input.touchCount > 0)
                 {
@@ -311,25 +273,20 @@ public class GUI : MonoBehaviour
             {
                 // Out of pause, the overlay and its buttons are only made transparent, not
                 // disabled.
-                _alf = 0;
                 _c = black_pixel.color;
-                _alf = _c.a = _alf;
+                _c.a = 0;
                 black_pixel.color = _c;
-                _alf = 0;
                 _c = resume.color;
-                _alf = _c.a = _alf;
+                _c.a = 0;
                 resume.color = _c;
-                _alf = 0;
                 _c = main_menu.color;
-                _alf = _c.a = _alf;
+                _c.a = 0;
                 main_menu.color = _c;
-                _alf = 0;
                 _c = restart.color;
-                _alf = _c.a = _alf;
+                _c.a = 0;
                 restart.color = _c;
-                _alf = 0;
                 _c = _exit.color;
-                _alf = _c.a = _alf;
+                _c.a = 0;
                 _exit.color = _c;
             }
         }
@@ -344,9 +301,8 @@ public class GUI : MonoBehaviour
         tap2 = GameObject.Find("tap2");
         heros = GameObject.Find("heros");
         trig = GameObject.Find("_Triger");
-        var _alf = 0f;
         var _c = next_level.color;
-        _alf = _c.a = _alf;
+        _c.a = 0;
         next_level.color = _c;
     }
 }

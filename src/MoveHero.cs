@@ -17,9 +17,8 @@ public class MoveHero : MonoBehaviour
         // destroyed, so nothing below runs again.
         if (Vector3.Distance(transform.position, exit.transform.position) < 1.5f)
         {
-            var _distantion = 1f;
             var _win_pos = winner.transform.position;
-            _distantion = _win_pos.y = _distantion;
+            _win_pos.y = 1;
             winner.transform.position = _win_pos;
             audio.Stop();
             Destroy(GetComponent<Rigidbody>());
@@ -30,13 +29,11 @@ public class MoveHero : MonoBehaviour
         // spawns a particle effect removed after 4 seconds.
         if (transform.position.y < 0.5f)
         {
-            var _distantion = 0f;
             var _st_b_pos = st_b.transform.position;
-            _distantion = _st_b_pos.y = _distantion;
+            _st_b_pos.y = 0;
             st_b.transform.position = _st_b_pos;
-            var _alf = 0.44f;
             var _c = hit.color;
-            _alf = _c.a = _alf;
+            _c.a = 0.44f;
             hit.color = _c;
             GameObject par_go = null;
             par_go = (GameObject) Instantiate(par2, transform.position, par2.transform.rotation);
@@ -47,9 +44,8 @@ public class MoveHero : MonoBehaviour
         // rate.
         if (hit.color.a > 0)
         {
-            var _alf = hit.color.a - 0.01f;
             var _c = hit.color;
-            _alf = _c.a = _alf;
+            _c.a = hit.color.a - 0.01f;
             hit.color = _c;
         }
 
@@ -71,18 +67,15 @@ public class MoveHero : MonoBehaviour
         {
             // When stopped, the particles move far up out of view and the hero is held kinematic
             // at the start point, 1.6 units to the right and at z 0.
-            var _distantion = 900f;
             var _par3_pos = par3.transform.position;
-            _distantion = _par3_pos.y = _distantion;
+            _par3_pos.y = 900;
             par3.transform.position = _par3_pos;
             transform.position = starte.transform.position;
-            var _x = starte.transform.position.x + 1.6f;
             var _pos = transform.position;
-            _x = _pos.x = _x;
+            _pos.x = starte.transform.position.x + 1.6f;
             transform.position = _pos;
-            var _z = 0f;
             _pos = transform.position;
-            _z = _pos.z = _z;
+            _pos.z = 0;
             transform.position = _pos;
             rigidbody.isKinematic = true;
             if (PlayerPrefs.GetInt("sounds") == 0)
@@ -99,9 +92,8 @@ public class MoveHero : MonoBehaviour
         starte = GameObject.Find("starte");
         par2 = GameObject.Find("ParSyst2");
         par3 = GameObject.Find("ParSyst3");
-        var _alf = 0f;
         var _c = hit.color;
-        _alf = _c.a = _alf;
+        _c.a = 0;
         hit.color = _c;
         hit.guiTexture.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
     }

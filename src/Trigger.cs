@@ -7,18 +7,16 @@ public class Trigger : MonoBehaviour
     public virtual void OnTriggerExit()
     {
         // Leaving the zone clears the flag that blocks start and gravity in GUI.cs and Gravity.cs.
-        var _distantion = 0f;
         var _pos = trig.transform.position;
-        _distantion = _pos.y = _distantion;
+        _pos.y = 0;
         trig.transform.position = _pos;
     }
 
     public virtual void OnTriggerStay()
     {
         // Set every physics step while any collider stays inside, so it is 1 only while occupied.
-        var _distantion = 1f;
         var _pos = trig.transform.position;
-        _distantion = _pos.y = _distantion;
+        _pos.y = 1;
         trig.transform.position = _pos;
     }
 

@@ -7,10 +7,9 @@ public class WaterRotate2 : MonoBehaviour
     {
         // Same turn at 0.36 degrees per second, slower than WaterRotate so the two layers drift
         // apart.
-        var _y = transform.localEulerAngles.y - Time.deltaTime * 0.36f;
-        var _ocilloscope = transform.localEulerAngles;
-        _y = _ocilloscope.y = _y;
-        transform.localEulerAngles = _ocilloscope;
+        var _angles = transform.localEulerAngles;
+        _angles.y = transform.localEulerAngles.y - Time.deltaTime * 0.36f;
+        transform.localEulerAngles = _angles;
     }
 
     public virtual void Main()
