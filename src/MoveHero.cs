@@ -35,8 +35,7 @@ public class MoveHero : MonoBehaviour
             var _c = hit.color;
             _c.a = 0.44f;
             hit.color = _c;
-            GameObject par_go = null;
-            par_go = (GameObject) Instantiate(par2, transform.position, par2.transform.rotation);
+            var par_go = Instantiate(par2, transform.position, par2.transform.rotation);
             Destroy(par_go, 4);
         }
 

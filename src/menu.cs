@@ -60,11 +60,11 @@ public class menu : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		back.guiTexture.pixelInset = new Rect(0, 0, ((float) Screen.height) / 4.5f, (float) (Screen.height / 9));
-		bp.guiTexture.pixelInset = new Rect(0, 0, (float) Screen.width, (float) Screen.height);
-		play.guiTexture.pixelInset = new Rect(Screen.width / 10, Screen.height - (Screen.height / 5), (float) (Screen.height / 5), (float) (Screen.height / 10));
-		options.guiTexture.pixelInset = new Rect(Screen.width / 10, Screen.height - (Screen.height / 5) - (Screen.height / 7), (float) (Screen.height / 3), (float) (Screen.height / 10));
-		exit.guiTexture.pixelInset = new Rect(Screen.width / 10, Screen.height - (Screen.height / 5) - (((float) Screen.height) / 3.5f), (float) (Screen.height / 5), (float) (Screen.height / 10));
+		back.guiTexture.pixelInset = new Rect(0, 0, Screen.height / 4.5f, Screen.height / 9);
+		bp.guiTexture.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
+		play.guiTexture.pixelInset = new Rect(Screen.width / 10, Screen.height - (Screen.height / 5), Screen.height / 5, Screen.height / 10);
+		options.guiTexture.pixelInset = new Rect(Screen.width / 10, Screen.height - (Screen.height / 5) - (Screen.height / 7), Screen.height / 3, Screen.height / 10);
+		exit.guiTexture.pixelInset = new Rect(Screen.width / 10, Screen.height - (Screen.height / 5) - (Screen.height / 3.5f), Screen.height / 5, Screen.height / 10);
 		// Runs only while "opti" is unset (reads 0), so defaults are written once and later user
 		// choices are kept.
 		if (PlayerPrefs.GetInt("opti") == 0)
@@ -84,8 +84,8 @@ public class menu : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		logo_m.guiTexture.pixelInset = new Rect(0, 0, Screen.height / 4 * 2.81f, (float) (Screen.height / 4));
-		options_main.guiTexture.pixelInset = new Rect(0, 0, (float) Screen.width, (float) Screen.height);
+		logo_m.guiTexture.pixelInset = new Rect(0, 0, Screen.height / 4 * 2.81f, Screen.height / 4);
+		options_main.guiTexture.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
 		// Ping-pongs pX between about -15 and -1 while sX grows twice as fast, giving a slow
 		// zoom-and-drift loop at sp units per second.
 		if (p == 0)

@@ -289,8 +289,7 @@ public class moveobjects : MonoBehaviour
 									audio.Play();
 								}
 								hitname.rigidbody.isKinematic = false;
-								GameObject particles = null;
-								particles = (GameObject)Instantiate(Par, hitname.transform.position, transform.rotation);
+								Instantiate(Par, hitname.transform.position, transform.rotation);
 							}
 							tch = 1;
 						}
@@ -403,7 +402,7 @@ public class moveobjects : MonoBehaviour
 					hitname.rigidbody.useGravity = true;
 				}
 				hitname.collider.isTrigger = false;
-				UnityEngine.Object.Destroy((Trigger) hitname.transform.gameObject.GetComponent(typeof(Trigger)));
+				UnityEngine.Object.Destroy(hitname.transform.gameObject.GetComponent(typeof(Trigger)));
 				hitname.transform.renderer.material.shader = Shader.Find("Diffuse");
 				int alpha = 1;
 				Color alphaColor = hitname.transform.renderer.material.color;
