@@ -18,7 +18,7 @@ public class Gravity : MonoBehaviour
         {
             // Turning gravity off also zeroes velocity so the body hangs in place.
             rigidbody.useGravity = false;
-            rigidbody.velocity = new Vector3(0, 0, 0);
+            rigidbody.velocity = Vector3.zero;
         }
     }
 

@@ -72,9 +72,6 @@ public class moveobjects : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		// Compared with isKinematic, so only a kinematic object is released into physics on its
-		// first drag.
-		bool qx = true;
 		float trigger = trige.transform.position.y;
 		// Start_bool y of 1 makes the camera pivot follow HERO.
 		if (st_b.transform.position.y == 1)
@@ -97,7 +94,7 @@ public class moveobjects : MonoBehaviour
 			tapPosition.y = tapY;
 			tap.transform.position = tapPosition;
 			Ray ray = Camera.main.ScreenPointToRay(new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, 0));
-			RaycastHit hit = new RaycastHit();
+			RaycastHit hit;
 			// While dragging, the ray only hits layer 8; otherwise only layer 0 (mask 1).
 			if (cach == 1)
 			{
@@ -282,7 +279,8 @@ public class moveobjects : MonoBehaviour
 								hitname.collider.isTrigger = true;
 								hitname.transform.gameObject.AddComponent("Trigger");
 							}
-							if (trigger == 0 && hitname.rigidbody.isKinematic == qx)
+							// Only a kinematic object is released into physics, on its first drag.
+							if (trigger == 0 && hitname.rigidbody.isKinematic)
 							{
 								if (PlayerPrefs.GetInt("sounds") == 0)
 								{
@@ -298,7 +296,7 @@ public class moveobjects : MonoBehaviour
 						if (trigger == 1)
 						{
 							hitname.rigidbody.useGravity = false;
-							hitname.rigidbody.velocity = new Vector3(0, 0, 0);
+							hitname.rigidbody.velocity = Vector3.zero;
 						}
 						else
 						{
