@@ -137,17 +137,15 @@ public class menu : MonoBehaviour
 							audio.Play();
 							a_p = 1;
 						}
-						float exitBlue = 0.3f;
 						Color exitColor = exit.color;
-						exitColor.b = exitBlue;
+						exitColor.b = 0.3f;
 						exit.color = exitColor;
 						exit_y = 1;
 					}
 					if (options.HitTest(Input.GetTouch(0).position))
 					{
-						int shownX = 0;
 						Vector3 shownPosition = options_pos.transform.position;
-						shownPosition.x = shownX;
+						shownPosition.x = 0;
 						options_pos.transform.position = shownPosition;
 					}
 					if (play.HitTest(Input.GetTouch(0).position))
@@ -158,9 +156,8 @@ public class menu : MonoBehaviour
 							audio.Play();
 							a_p = 1;
 						}
-						float playBlue = 0.3f;
 						Color playColor = play.color;
-						playColor.b = playBlue;
+						playColor.b = 0.3f;
 						play.color = playColor;
 						play_y = 1;
 					}
@@ -188,9 +185,8 @@ public class menu : MonoBehaviour
 						}
 						if (back.HitTest(Input.GetTouch(0).position))
 						{
-							int hiddenX = -1;
 							Vector3 hiddenPosition = options_pos.transform.position;
-							hiddenPosition.x = hiddenX;
+							hiddenPosition.x = -1;
 							options_pos.transform.position = hiddenPosition;
 						}
 					}
@@ -210,9 +206,8 @@ public class menu : MonoBehaviour
 			// waits until it reaches 0.45.
 			if (!(bp.color.a >= 0.45f))
 			{
-				float fadeAlpha = bp.color.a + Time.deltaTime / 3;
 				Color fadeColor = bp.color;
-				fadeColor.a = fadeAlpha;
+				fadeColor.a = bp.color.a + Time.deltaTime / 3;
 				bp.color = fadeColor;
 			}
 			else
@@ -230,44 +225,38 @@ public class menu : MonoBehaviour
 		// Alpha 1 marks an option as on and 0.1 as off; ok1 uses the inverted "sounds" meaning.
 		if (PlayerPrefs.GetInt("sounds") == 0)
 		{
-			int soundsOnAlpha = 1;
 			Color soundsOnColor = ok1.color;
-			soundsOnColor.a = soundsOnAlpha;
+			soundsOnColor.a = 1;
 			ok1.color = soundsOnColor;
 		}
 		else
 		{
-			float soundsOffAlpha = 0.1f;
 			Color soundsOffColor = ok1.color;
-			soundsOffColor.a = soundsOffAlpha;
+			soundsOffColor.a = 0.1f;
 			ok1.color = soundsOffColor;
 		}
 		if (PlayerPrefs.GetInt("lowtex") == 1)
 		{
-			int lowtexOnAlpha = 1;
 			Color lowtexOnColor = ok2.color;
-			lowtexOnColor.a = lowtexOnAlpha;
+			lowtexOnColor.a = 1;
 			ok2.color = lowtexOnColor;
 		}
 		else
 		{
-			float lowtexOffAlpha = 0.1f;
 			Color lowtexOffColor = ok2.color;
-			lowtexOffColor.a = lowtexOffAlpha;
+			lowtexOffColor.a = 0.1f;
 			ok2.color = lowtexOffColor;
 		}
 		if (PlayerPrefs.GetInt("videff") == 1)
 		{
-			int videffOnAlpha = 1;
 			Color videffOnColor = ok3.color;
-			videffOnColor.a = videffOnAlpha;
+			videffOnColor.a = 1;
 			ok3.color = videffOnColor;
 		}
 		else
 		{
-			float videffOffAlpha = 0.1f;
 			Color videffOffColor = ok3.color;
-			videffOffColor.a = videffOffAlpha;
+			videffOffColor.a = 0.1f;
 			ok3.color = videffOffColor;
 		}
 	}
@@ -280,9 +269,8 @@ public class menu : MonoBehaviour
 	{
 		sp = 15;
 		options_pos = GameObject.Find("options_pos");
-		int hiddenX = -1;
 		Vector3 hiddenPosition = options_pos.transform.position;
-		hiddenPosition.x = hiddenX;
+		hiddenPosition.x = -1;
 		options_pos.transform.position = hiddenPosition;
 	}
 }
